@@ -1,0 +1,8 @@
+namespace QuareFen.Constants.Environment
+{
+    public enum BuildType
+    {
+        Development,
+        Production
+    }
+}

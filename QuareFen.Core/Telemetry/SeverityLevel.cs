@@ -1,0 +1,9 @@
+namespace QuareFen.Telemetry
+{
+    public enum SeverityLevel
+    {
+        Information,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuareFen.Presentation.Dialogs;
+
+public enum MessageBoxSeverity
+{
+    Information,
+    Warning,
+    Error,
+    Question,
+}
