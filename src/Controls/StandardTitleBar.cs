@@ -30,7 +30,7 @@ namespace QuareFen.Wpf.Controls
         /// OfficeSuiteWindow by the time the title bar loads.
         /// </summary>
         public static readonly DependencyProperty ParentWindowProperty =
-            DependencyProperty.RegisterAttached(nameof(ParentWindow), typeof(ChromeWindow), typeof(StandardTitleBar));
+            DependencyProperty.RegisterAttached("ParentWindow", typeof(ChromeWindow), typeof(StandardTitleBar));
 
         public static readonly DependencyProperty WindowButtonsContentProperty =
             DependencyProperty.Register(nameof(WindowButtonsContent), typeof(object), typeof(ContentControl));
@@ -92,8 +92,8 @@ namespace QuareFen.Wpf.Controls
         [Bindable(true)]
         public object WindowButtonsContent
         {
-            get => GetValue(ContentProperty);
-            set => SetValue(ContentProperty, value);
+            get => GetValue(WindowButtonsContentProperty);
+            set => SetValue(WindowButtonsContentProperty, value);
         }
 
         public static void SetParentWindow(UIElement element, ChromeWindow value)

@@ -26,7 +26,7 @@ namespace QuareFen.Wpf.Converters
                         str = "Theme_Dark_moon";
                         break;
 
-                    case UserPreferenceThemeMode.WindowsPreferred:
+                    case UserPreferenceThemeMode.System:
                         str = "MatchSystemMode";
                         break;
 

@@ -27,7 +27,7 @@ namespace QuareFen.Wpf.Converters
                         str = SharedStrings.DarkThemeLabel;
                         break;
                     
-                    case UserPreferenceThemeMode.WindowsPreferred:
+                    case UserPreferenceThemeMode.System:
                         str = SharedStrings.WindowsThemeLabel;
                         break;
                     

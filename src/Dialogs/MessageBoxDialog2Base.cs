@@ -7,7 +7,7 @@ namespace QuareFen.Wpf.Dialogs
     /// Message box built on the newer dialog window. It keeps the same properties as the older one
     /// so that callers can use either through the shared interface.
     /// </summary>
-    public abstract class MessageBoxDialog2Base : DialogWindow2, IMessageBoxDialog
+    public abstract class MessageBoxDialog2Base : OfficeSuiteDialogWindow, IMessageBoxDialog
     {
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string),
             typeof(MessageBoxDialog2Base), new PropertyMetadata());

@@ -15,6 +15,7 @@ public partial class MessageBoxView : DialogWindowView<MessageBoxViewModel>
     {
         MessageBoxContent content = viewModel.Content;
         Title = content.Title;
+        MessageText.Text = content.Message;
 
         // The window's Buttons is typed as object, so this list is what the button template binds
         // to.

@@ -56,7 +56,17 @@ namespace QuareFen.Wpf.Dialogs
             Closed += OfficeSuiteDialogWindow_Closed;
             // Closing without a button, for example from the title bar, reports Cancel.
             Result = MessageBoxResult.Cancel;
+
+            if (StyleResourceKey != null)
+            {
+                SetResourceReference(StyleProperty, StyleResourceKey);
+            }
         }
+
+        /// <summary>
+        /// Key of the resource that styles the window; null leaves the style alone.
+        /// </summary>
+        protected virtual string StyleResourceKey => null;
 
         private void OfficeSuiteDialogWindow_Closed(object sender, EventArgs e)
         {

@@ -1,5 +1,4 @@
 using QuareFen.Wpf.Extensions;
-using QuareFen.Wpf.Resources.Localizer;
 using QuareFen.Wpf.Themes;
 using System;
 using System.Windows;

@@ -85,13 +85,9 @@ namespace QuareFen.Wpf.Utils
               new PropertyMetadata(false)
               );
 
-      /// <summary>
-      /// This getter is typed as HorizontalAlignment while the property stores a bool, so the cast
-      /// to HorizontalAlignment is the one it performs.
-      /// </summary>
-      public static HorizontalAlignment GetDisableButtonsWin32HitTest(DependencyObject obj)
+      public static bool GetDisableButtonsWin32HitTest(DependencyObject obj)
       {
-         return (HorizontalAlignment)obj.GetValue(DisableButtonsWin32HitTestProperty);
+         return (bool)obj.GetValue(DisableButtonsWin32HitTestProperty);
       }
 
       public static void SetDisableButtonsWin32HitTest(DependencyObject obj, bool value)
@@ -110,13 +106,9 @@ namespace QuareFen.Wpf.Utils
               new PropertyMetadata(WindowTitleBarType.Default)
               );
 
-      /// <summary>
-      /// This getter is typed as HorizontalAlignment while the property stores a WindowTitleBarType
-      /// value.
-      /// </summary>
-      public static HorizontalAlignment GetWindowTitleBarType(DependencyObject obj)
+      public static WindowTitleBarType GetWindowTitleBarType(DependencyObject obj)
       {
-         return (HorizontalAlignment)obj.GetValue(WindowTitleBarTypeProperty);
+         return (WindowTitleBarType)obj.GetValue(WindowTitleBarTypeProperty);
       }
 
       public static void SetWindowTitleBarType(DependencyObject obj, WindowTitleBarType value)

@@ -1,0 +1,11 @@
+using System;
+
+namespace QuareFen.Wpf.Windows
+{
+    [Flags]
+    public enum ChromeWindowStyles
+    {
+        None = 0,
+        HasMinimizeButton = 1
+    }
+}

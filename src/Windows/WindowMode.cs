@@ -1,0 +1,9 @@
+namespace QuareFen.Wpf.Windows
+{
+    public enum WindowMode
+    {
+        Normal,
+        FullScreen,
+        Simplified
+    }
+}

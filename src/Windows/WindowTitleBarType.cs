@@ -1,0 +1,7 @@
+namespace QuareFen.Wpf.Windows
+{
+    public enum WindowTitleBarType
+    {
+        Default
+    }
+}
