@@ -2,8 +2,6 @@ namespace QuareFen.Telemetry
 {
     public enum SeverityLevel
     {
-        Information,
-        Warning,
-        Error
+        Warning
     }
 }

@@ -11,7 +11,7 @@ namespace Microsoft.Xaml.Behaviors
     public static class Interaction
     {
         public static readonly DependencyProperty TriggersProperty =
-            DependencyProperty.RegisterAttached("ShadowTriggers", typeof(Collection<TriggerBase>), typeof(Interaction));
+            DependencyProperty.RegisterAttached("Triggers", typeof(Collection<TriggerBase>), typeof(Interaction));
 
         public static Collection<TriggerBase> GetTriggers(DependencyObject obj)
         {
