@@ -107,10 +107,7 @@ namespace QuareFen.Wpf.Windows
 
         private static void OnChromeCaptionHeightChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (d is ChromeWindow window && window.windowChrome != null)
-            {
-                window.windowChrome.CaptionHeight = (double)e.NewValue;
-            }
+            ((ChromeWindow)d).windowChrome.CaptionHeight = (double)e.NewValue;
         }
     }
 }
