@@ -92,7 +92,7 @@ namespace QuareFen.Wpf.Windows
 
                     window.OnEnteredFullScren();
                 }
-                else
+                else if ((WindowMode)e.OldValue == WindowMode.FullScreen)
                 {
                     // Restores only when it was zeroed on entry, mirroring the
                     // EnableWindowCaptionInFullScreen check above.

@@ -10,8 +10,10 @@ namespace Microsoft.Xaml.Behaviors
     /// </summary>
     public static class Interaction
     {
+        // Registered under another name than "Triggers": the XAML reader then goes through
+        // GetTriggers, which creates the collection and attaches each trigger, instead of GetValue.
         public static readonly DependencyProperty TriggersProperty =
-            DependencyProperty.RegisterAttached("Triggers", typeof(Collection<TriggerBase>), typeof(Interaction));
+            DependencyProperty.RegisterAttached("ShadowTriggers", typeof(Collection<TriggerBase>), typeof(Interaction));
 
         public static Collection<TriggerBase> GetTriggers(DependencyObject obj)
         {
