@@ -13,7 +13,7 @@ namespace Microsoft.Xaml.Behaviors
         // Registered under another name than "Triggers": the XAML reader then goes through
         // GetTriggers, which creates the collection and attaches each trigger, instead of GetValue.
         public static readonly DependencyProperty TriggersProperty =
-            DependencyProperty.RegisterAttached("ShadowTriggers", typeof(Collection<TriggerBase>), typeof(Interaction));
+            DependencyProperty.RegisterAttached("AttachedTriggers", typeof(Collection<TriggerBase>), typeof(Interaction));
 
         public static Collection<TriggerBase> GetTriggers(DependencyObject obj)
         {
