@@ -421,6 +421,12 @@ namespace QuareFen.Wpf.Controls
 
         protected virtual void OnContextMenuChanged(object oldValue, object newValue)
         {
+            if (oldValue is ContextMenu oldMenu)
+            {
+                oldMenu.Closed -= this.ContextMenuClosed;
+                oldMenu.Opened -= this.ContextMenu_Opened;
+            }
+
             if (this.ContextMenu != null)
             {
                 // Removing before adding keeps repeated calls from attaching the same handler
@@ -485,11 +491,13 @@ namespace QuareFen.Wpf.Controls
             if (this.ContextMenu != null)
             {
                 // Handlers are detached before closing, so closing on unload raises no
-                // DropDownClosed. StaysOpen is cleared before IsOpen is set to false.
+                // DropDownClosed. StaysOpen is cleared before IsOpen is set to false, and the
+                // button's IsOpen follows the closed menu.
                 this.ContextMenu.Closed -= this.ContextMenuClosed;
                 this.ContextMenu.Opened -= this.ContextMenu_Opened;
                 this.ContextMenu.StaysOpen = false;
                 this.ContextMenu.IsOpen = false;
+                this.IsOpen = false;
             }
         }
 

@@ -110,6 +110,7 @@ namespace QuareFen.Wpf.Controls
         {
             base.OnApplyTemplate();
 
+            parts.Clear();
             foreach (var buttonPart in buttonsParts.Keys)
             {
                 if (GetTemplateChild(buttonsParts[buttonPart]) is Button tempButton)

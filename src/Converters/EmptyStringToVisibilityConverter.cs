@@ -29,10 +29,10 @@ public class EmptyStringToVisibilityConverter : BaseValueConverter
 	/// <returns>Visibility enum value.</returns>
 	public override object Convert(object value, Type targetType, object? parameter, CultureInfo culture)
 	{
-		// Null or a non-string leaves the target unchanged, so null does not hide the element.
+		// A non-string leaves the target unchanged; null counts as empty and hides the element.
 		string? stringValue = value as string;
 
-		if (stringValue != null)
+		if (stringValue != null || value == null)
 		{
 			// Whitespace counts as empty: "  " hides, " a " shows.
 			bool isEmpty = string.IsNullOrWhiteSpace(stringValue);

@@ -46,7 +46,7 @@ namespace QuareFen.Wpf.Converters
                     position = mid + mid * Math.Sqrt((zoom - 1) / (ZoomMax - 1));
                 }
 
-                return position;
+                return SlideMin + position;
             }
 
             return Binding.DoNothing;
@@ -72,6 +72,7 @@ namespace QuareFen.Wpf.Converters
 
                 double zoom = 1;
                 double mid = (SlideMax - SlideMin) / 2;
+                position -= SlideMin;
                 if (position < mid)
                 {
                     zoom = (1 - ZoomMin) * position / mid + ZoomMin;

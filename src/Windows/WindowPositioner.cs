@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using Rect = System.Windows.Rect;
 using Windows.Win32;
 using Windows.Win32.Foundation;
@@ -111,7 +112,7 @@ namespace QuareFen.Wpf.Windows
             HMONITOR monitor = PInvoke.MonitorFromPoint(point, MONITOR_FROM_FLAGS.MONITOR_DEFAULTTONEAREST);
             if (monitor != HMONITOR.Null)
             {
-                MONITORINFO monitorInfo = new MONITORINFO();
+                MONITORINFO monitorInfo = new MONITORINFO { cbSize = (uint)Marshal.SizeOf<MONITORINFO>() };
                 PInvoke.GetMonitorInfo(monitor, ref monitorInfo);
                 workArea = monitorInfo.rcWork.ToRect();
                 return true;
@@ -131,7 +132,7 @@ namespace QuareFen.Wpf.Windows
                 IntPtr.Zero,
                 delegate (IntPtr hMonitor, IntPtr hdcMonitor, ref RECT lprcMonitor, IntPtr dwData)
                 {
-                    MONITORINFO mi = new MONITORINFO();
+                    MONITORINFO mi = new MONITORINFO { cbSize = (uint)Marshal.SizeOf<MONITORINFO>() };
                     PInvoke.GetMonitorInfo((HMONITOR)hMonitor, ref mi);
                     result.Add(mi.rcWork.ToRect());
                     return true;

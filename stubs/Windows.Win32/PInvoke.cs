@@ -16,18 +16,9 @@ namespace Windows.Win32
         [DllImport("user32.dll")]
         internal static extern HMONITOR MonitorFromPoint(global::System.Drawing.Point pt, MONITOR_FROM_FLAGS dwFlags);
 
-        /// <summary>
-        /// Fills <see cref="MONITORINFO.cbSize"/> before the call.
-        /// </summary>
-        internal static bool GetMonitorInfo(HMONITOR hMonitor, ref MONITORINFO lpmi)
-        {
-            lpmi.cbSize = (uint)Marshal.SizeOf<MONITORINFO>();
-            return GetMonitorInfoW(hMonitor, ref lpmi);
-        }
-
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", EntryPoint = "GetMonitorInfoW")]
         [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool GetMonitorInfoW(HMONITOR hMonitor, ref MONITORINFO lpmi);
+        internal static extern bool GetMonitorInfo(HMONITOR hMonitor, ref MONITORINFO lpmi);
 
         [DllImport("user32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]

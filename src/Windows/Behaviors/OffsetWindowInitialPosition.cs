@@ -106,15 +106,16 @@ public static class OffsetWindowInitialPosition
         var monitorRect = monitorInfo.rcWork;
 
         Point minPosition = new Point(0, 0);
-        // X holds the work area height and Y its width, in logical units, matching the comparison
-        // order below.
-        minPosition += (Vector)DpiHelper461.DevicePixelsToLogical(new Point(monitorRect.Height, monitorRect.Width));
+        // X holds the work area's bottom edge and Y its right edge, in logical units, matching the
+        // comparison order below.
+        minPosition += (Vector)DpiHelper461.DevicePixelsToLogical(new Point(monitorRect.bottom, monitorRect.right));
 
-        // Checks if the window position is more than than the size of the monitor + his size
+        // Checks if the window reaches past the bottom or right edge of the monitor work area
         if (window.Top + window.Height > minPosition.X || window.Left + window.Width > minPosition.Y)
         {
-            window.Left = offset;
-            window.Top = offset;
+            Point workAreaOrigin = DpiHelper461.DevicePixelsToLogical(new Point(monitorRect.left, monitorRect.top));
+            window.Left = workAreaOrigin.X + offset;
+            window.Top = workAreaOrigin.Y + offset;
         }
     }
 }
