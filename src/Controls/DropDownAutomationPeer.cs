@@ -23,7 +23,7 @@ namespace QuareFen.Wpf.Controls
             FrameworkElement content = _dropDownButton.EnsureDropDownContentLoaded();
             if (content != null)
             {
-                return new List<AutomationPeer>() { UIElementAutomationPeer.CreatePeerForElement(content) };
+                return new List<AutomationPeer>() { UIElementAutomationPeer.CreatePeerForElement(content) ?? new FrameworkElementAutomationPeer(content) };
             }
 
             // With no content, the button reports no children instead of null.
